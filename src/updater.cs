@@ -22,7 +22,7 @@ namespace updater {
 				Console.Write("check {0}\t... ", fnames[i]);
 				if (!File.Exists(fnames[i])) {
 					Console.Write(" download ... ");
-					DownloadFiles(fnames[i]);
+					DownloadFile(fnames[i]);
 				}
 				Console.WriteLine("OK");
 			}
@@ -32,11 +32,11 @@ namespace updater {
 			Console.Write("check platforms/qwindows.dll\t... ");
 			if (!File.Exists("platforms/qwindows.dll")) {
 				Console.Write(" download ... ");
-				DownloadFiles("platforms/qwindows.dll");
+				DownloadFile("platforms/qwindows.dll");
 			}
 			Console.WriteLine("OK");
 			Console.WriteLine("download application {0}\t... ", app);
-			DownloadFiles(app);
+			DownloadFile(app);
 			Console.WriteLine("OK");
 			Console.WriteLine("Done!");
 			Console.WriteLine("Run program");
@@ -50,7 +50,7 @@ namespace updater {
 			}
 		}
 
-		private static void DownloadFiles(string fname) {
+		private static void DownloadFile(string fname) {
 			WebClient wc = new WebClient();
 			wc.DownloadFile(website + fname, fname);
 		}
